@@ -37,6 +37,9 @@ namespace NekoDoc
         // app.configの内容
         private AppSettingsSection section;
 
+        // sectionを持つ設定ファイル(MonoのConfigurationElementにはCurrentConfigurationが無いため保持する)
+        private System.Configuration.Configuration configuration;
+
         private List<string> templateFiles = new List<string>();
 
         // シングルトンオブジェクトの取得
@@ -246,6 +249,7 @@ namespace NekoDoc
             System.Configuration.Configuration config =
                 ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
             instance = new Config();
+            instance.configuration = config;
             instance.init(config.AppSettings);
         }
 
@@ -358,7 +362,7 @@ namespace NekoDoc
                 }
             }
             // Writes the whole configuration, including all appSettings changes made so far.
-            section.CurrentConfiguration.Save();
+            configuration.Save();
         }    
     }
 }
