@@ -127,8 +127,8 @@ namespace NekoDoc
                     return -1;
                 }
 
-                // LastRowNum is the zero-based index of the last row, not a count.
-                return this.sheet.LastRowNum;
+                // The number of rows, header included; an empty sheet gives 0.
+                return this.sheet.PhysicalNumberOfRows;
             }
         }
 
