@@ -1,0 +1,76 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace NekoDoc.Tests
+{
+    /// <summary>
+    /// Reading the data file (the one kept for the next start) into the grid.
+    /// </summary>
+    public class DataTests
+    {
+        private static readonly string[][] Members =
+        {
+            new[] { "氏名", "住所" }, new[] { "山田", "東京" }, new[] { "佐藤", "大阪" }, new[] { "鈴木", "京都" }
+        };
+        private static readonly string[][] Staff = { new[] { "氏名", "役職" }, new[] { "田中", "部長" } };
+
+        [Fact]
+        public void NpoiShowsEveryDataRow()
+        {
+            string dir = Neko.UseConfig();
+            Config.INSTANCE.SheetSoft = "使わない";
+            Config.INSTANCE.DefaultFile = Neko.Book(dir, "data.xls", ("名簿", Members));
+            using (MainForm form = Neko.Start())
+            {
+                Assert.Equal(Members.Skip(1), Neko.Rows(form));
+                Assert.Equal(new[] { "氏名", "住所" }, Neko.Grid(form).Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+            }
+        }
+
+        [Fact]
+        public void ExcelReadsEverySheetIntoATabOfItsOwn()
+        {
+            string dir = Neko.UseConfig();
+            Config.INSTANCE.SheetSoft = "Microsoft Excel";
+            Config.INSTANCE.DefaultFile = Neko.Book(dir, "data.xlsx", ("名簿", Members), ("職員", Staff));
+            using (MainForm form = Neko.Start())
+            {
+                TabControl tabs = (TabControl)Neko.Get(form, "tabControl");
+                Assert.Equal(new[] { "名簿", "職員" }, tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
+                Assert.Equal(Members.Skip(1), Neko.Rows(form));
+                tabs.SelectedIndex = 1;
+                Assert.Equal(Staff.Skip(1), Neko.Rows(form));
+            }
+        }
+
+        [Fact]
+        public void OneSheetIsReadAsChosenInSheetSelect()
+        {
+            string dir = Neko.UseConfig();
+            Config.INSTANCE.SheetSoft = "使わない";
+            Config.INSTANCE.ReadAllSheets = false;
+            Config.INSTANCE.DefaultFile = Neko.Book(dir, "data.xls", ("名簿", Members), ("職員", Staff));
+            int first = -1;
+            using (MainForm form = Neko.Start(dialog =>
+            {
+                ListBox sheets = (ListBox)dialog.Controls["sheetList"];
+                first = sheets.SelectedIndex;
+                sheets.SelectedIndex = 1;
+                Neko.Click(dialog, "btnOK");
+            }))
+            {
+                TabControl tabs = (TabControl)Neko.Get(form, "tabControl");
+                Assert.Equal(0, first);
+                Assert.Equal(new[] { "職員" }, tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
+                Assert.Equal(Staff.Skip(1), Neko.Rows(form));
+            }
+
+            using (MainForm form = Neko.Start(dialog => Neko.Click(dialog, "btnCancel")))
+            {
+                Assert.Null(Neko.Get(form, "thread"));
+                Assert.Empty(((TabControl)Neko.Get(form, "tabControl")).TabPages);
+            }
+        }
+    }
+}

@@ -1,0 +1,70 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+namespace NekoDoc.Tests
+{
+    public class StartTests
+    {
+        // The test runner loads shadow copies, so the output folder is the domain's base folder.
+        private static readonly string Output = AppDomain.CurrentDomain.BaseDirectory;
+
+        [Fact]
+        public void ProgramWritesTheDefaultSettingsAndOpensTheLog()
+        {
+            // Program.Main in a process of its own, started in a copy of the output folder.
+            string dir = Path.Combine(Path.GetTempPath(), "nekodoc-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            // Without the built config (and any settings an earlier start saved in it).
+            foreach (string file in Directory.GetFiles(Output).Where(f => !f.EndsWith(".config")))
+            {
+                File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
+            }
+            ProcessStartInfo start = new ProcessStartInfo("mono", "NekoDoc.exe") { WorkingDirectory = dir, UseShellExecute = false };
+            using (Process nekodoc = Process.Start(start))
+            {
+                Stopwatch watch = Stopwatch.StartNew();
+                while (!File.Exists(Path.Combine(dir, "NekoDoc.exe.log")))
+                {
+                    Assert.True(watch.Elapsed < TimeSpan.FromSeconds(60) && !nekodoc.HasExited, "NekoDoc did not start");
+                    Thread.Sleep(100);
+                }
+                nekodoc.Kill();
+                nekodoc.WaitForExit();
+            }
+            Assert.Equal(dir, Neko.Saved(dir, "LoadFolder"));
+            Assert.Equal(dir, Neko.Saved(dir, "ExportFolder"));
+            Assert.Equal("[[", Neko.Saved(dir, "KeyOpen"));
+            Assert.Equal("]]", Neko.Saved(dir, "KeyClose"));
+            Assert.Equal("True", Neko.Saved(dir, "readAllSheets"));
+        }
+
+        [Fact]
+        public void MainFormBuildsWithItsResourcesAndShowsTheProductAndVersion()
+        {
+            Neko.UseConfig();
+            string version = typeof(MainForm).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion;
+            using (MainForm form = new MainForm())
+            {
+                Assert.Equal("NekoDoc " + version, form.Text);
+                Assert.NotNull(form.Icon);
+            }
+        }
+
+        [Fact]
+        public void HelpFileIsBesideTheProgram()
+        {
+            byte[] head = new byte[4];
+            using (FileStream help = File.OpenRead(Path.Combine(Output, "help.chm")))
+            {
+                help.Read(head, 0, 4);
+            }
+            Assert.Equal("ITSF", Encoding.ASCII.GetString(head));
+        }
+    }
+}
