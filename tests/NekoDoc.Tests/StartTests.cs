@@ -15,13 +15,24 @@ namespace NekoDoc.Tests
         private static readonly string Output = AppDomain.CurrentDomain.BaseDirectory;
 
         [Fact]
-        public void ProgramWritesTheDefaultSettingsAndOpensTheLog()
+        public void StartWritesTheDefaultSettingsOpensTheLogAndShowsTheProductAndVersion()
         {
+            // The main window as Program.Main builds it: its resources, the settings and its title.
+            // (It also keeps this process connected to the X server, which would otherwise reset
+            // when the program below is ended as its last client.)
+            Neko.UseConfig();
+            string version = typeof(MainForm).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion;
+            using (MainForm form = new MainForm())
+            {
+                Assert.Equal("NekoDoc " + version, form.Text);
+                Assert.NotNull(form.Icon);
+            }
+
             // Program.Main in a process of its own, started in a copy of the output folder.
             string dir = Path.Combine(Path.GetTempPath(), "nekodoc-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            // Without the built config (and any settings an earlier start saved in it).
-            foreach (string file in Directory.GetFiles(Output).Where(f => !f.EndsWith(".config")))
+            // The program and its libraries only: no settings or log of an earlier start.
+            foreach (string file in Directory.GetFiles(Output).Where(f => f.EndsWith(".exe") || f.EndsWith(".dll")))
             {
                 File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
             }
@@ -42,18 +53,6 @@ namespace NekoDoc.Tests
             Assert.Equal("[[", Neko.Saved(dir, "KeyOpen"));
             Assert.Equal("]]", Neko.Saved(dir, "KeyClose"));
             Assert.Equal("True", Neko.Saved(dir, "readAllSheets"));
-        }
-
-        [Fact]
-        public void MainFormBuildsWithItsResourcesAndShowsTheProductAndVersion()
-        {
-            Neko.UseConfig();
-            string version = typeof(MainForm).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion;
-            using (MainForm form = new MainForm())
-            {
-                Assert.Equal("NekoDoc " + version, form.Text);
-                Assert.NotNull(form.Icon);
-            }
         }
 
         [Fact]
