@@ -34,8 +34,7 @@ namespace NekoDoc.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "nekodoc-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            ExeConfigurationFileMap map = new ExeConfigurationFileMap { ExeConfigFilename = Path.Combine(dir, "NekoDoc.exe.config") };
-            System.Configuration.Configuration file = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
+            System.Configuration.Configuration file = OpenConfig(dir);
             Config config = new Config();
             Set(config, "configuration", file);
             typeof(Config).GetField("instance", Any).SetValue(null, config);
@@ -49,8 +48,13 @@ namespace NekoDoc.Tests
         /// </summary>
         public static string Saved(string dir, string key)
         {
+            return OpenConfig(dir).AppSettings.Settings[key].Value;
+        }
+
+        private static System.Configuration.Configuration OpenConfig(string dir)
+        {
             ExeConfigurationFileMap map = new ExeConfigurationFileMap { ExeConfigFilename = Path.Combine(dir, "NekoDoc.exe.config") };
-            return ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None).AppSettings.Settings[key].Value;
+            return ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
         }
 
         /// <summary>
