@@ -821,8 +821,9 @@ namespace NekoDoc
 			}
 
 			bool check = false;
-			foreach (int index in listBox.SelectedIndices)
+			for (int i = 0; i < listBox.SelectedIndices.Count; i++)
 			{
+				int index = listBox.SelectedIndices[i];
 				// The first item cannot move up; other selected items still move.
 				if (0 < index)
 				{
