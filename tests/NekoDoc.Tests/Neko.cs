@@ -44,11 +44,11 @@ namespace NekoDoc.Tests
         }
 
         /// <summary>
-        /// The saved settings, read back from the config file.
+        /// The saved setting, read back from the config file; null when it is absent.
         /// </summary>
         public static string Saved(string dir, string key)
         {
-            return OpenConfig(dir).AppSettings.Settings[key].Value;
+            return OpenConfig(dir).AppSettings.Settings[key]?.Value;
         }
 
         private static System.Configuration.Configuration OpenConfig(string dir)
@@ -161,6 +161,24 @@ namespace NekoDoc.Tests
                 body();
             }
             return seen;
+        }
+
+        /// <summary>
+        /// Answers Mono's file dialog with this path.
+        /// </summary>
+        public static Action<Form> Choose(string path)
+        {
+            return dialog =>
+            {
+                ComboBox name = All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList);
+                name.Text = path;
+                ((Button)dialog.AcceptButton).PerformClick();
+            };
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
         /// <summary>
