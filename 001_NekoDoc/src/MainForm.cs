@@ -387,12 +387,10 @@ namespace NekoDoc
 					this.Invoke((MethodInvoker)delegate { dgv.ReadOnly = true; });
 
 					object[,] allValue = handler.GetAllValue();
-					// One row buffer is reused for every data row; a null cell keeps the previous
-					// row's value in that column because the slot is only written when the value
-					// is non-null.
-					string[] row = new string[ nCol ];
+					// Each data row starts from a blank buffer, so a null cell stays blank.
 					for (int rowIndex = 1; rowIndex < nRow; rowIndex++)
 					{
+						string[] row = new string[ nCol ];
 						//各行のデータを追加する
 						//ここからの変更がGUI衝突の元
 						for(int colIndex=0; colIndex < nCol; colIndex++)
@@ -408,8 +406,7 @@ namespace NekoDoc
 							}
 						}
 						// Each row is handed to the UI thread with Invoke, which blocks until the
-						// row is added, so the shared buffer is not overwritten before Rows.Add
-						// copies it.
+						// row is added.
 						this.Invoke((MethodInvoker)delegate
 						{
 							dgv.Rows.Add(row);

@@ -150,8 +150,9 @@ namespace NekoDoc
                 for (int col = 0; col < r.LastCellNum; ++col)
                 {
                     ICell c = r.GetCell(col);
-                    // Every cell becomes its display string, whatever its type.
-                    values[row + 1, col + 1] = c.ToString();
+                    // Every cell becomes its display string, whatever its type; a cell the row
+                    // does not hold stays null.
+                    values[row + 1, col + 1] = c?.ToString();
                 }
             }
 
