@@ -127,8 +127,9 @@ namespace NekoDoc
                     return -1;
                 }
 
-                // The number of rows, header included; an empty sheet gives 0.
-                return this.sheet.PhysicalNumberOfRows;
+                // The number of rows up to the last one the sheet holds, header included; an
+                // empty sheet gives 0.
+                return this.sheet.PhysicalNumberOfRows == 0 ? 0 : this.sheet.LastRowNum + 1;
             }
         }
 
@@ -147,11 +148,11 @@ namespace NekoDoc
             {
                 IRow r = this.sheet.GetRow(row);
 
-                for (int col = 0; col < r.LastCellNum; ++col)
+                for (int col = 0; col < (r?.LastCellNum ?? 0); ++col)
                 {
                     ICell c = r.GetCell(col);
                     // Every cell becomes its display string, whatever its type; a cell the row
-                    // does not hold stays null.
+                    // does not hold, or a row the sheet does not hold, stays null.
                     values[row + 1, col + 1] = c?.ToString();
                 }
             }

@@ -52,10 +52,10 @@ namespace NekoDoc.Tests
             string dir = Neko.UseConfig();
             Config.INSTANCE.SheetSoft = software;
             Config.INSTANCE.DefaultFile = Neko.Book(dir, "data.xls",
-                ("名簿", new[] { new[] { "氏名", "建物", "電話" }, new[] { "佐藤", "Aビル", "03" }, new[] { "鈴木", null, "06" } }));
+                ("名簿", new[] { new[] { "氏名", "建物", "電話" }, new[] { "佐藤", "Aビル", "03" }, null, new[] { "鈴木", null, "06" } }));
             using (MainForm form = Neko.Start())
             {
-                Assert.Equal(new[] { new[] { "佐藤", "Aビル", "03" }, new[] { "鈴木", null, "06" } }, Neko.Rows(form));
+                Assert.Equal(new[] { new[] { "佐藤", "Aビル", "03" }, new string[3], new[] { "鈴木", null, "06" } }, Neko.Rows(form));
             }
         }
 

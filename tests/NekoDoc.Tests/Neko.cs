@@ -69,6 +69,10 @@ namespace NekoDoc.Tests
                 ISheet s = book.CreateSheet(sheet.Name);
                 for (int r = 0; r < sheet.Rows.Length; r++)
                 {
+                    if (sheet.Rows[r] == null)
+                    {
+                        continue;
+                    }
                     IRow row = s.CreateRow(r);
                     for (int c = 0; c < sheet.Rows[r].Length; c++)
                     {
