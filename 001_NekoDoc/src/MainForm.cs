@@ -367,9 +367,10 @@ namespace NekoDoc
 					DataGridView dgv = (DataGridView)control;
 
                int nRow = handler.RowCount;
-					// A sheet with no rows ends the whole load, so tabs after it stay empty and
-					// the elapsed-time log is not written.
-					if (nRow == 0)
+					// A sheet with no rows, or without a first row of cells to name the columns,
+					// ends the whole load, so tabs after it stay empty and the elapsed-time log
+					// is not written.
+					if (nRow == 0 || handler.ColumnCount <= 0)
 					{
                    //なんか読めなかったのでこの辺で止める
 						return;
@@ -918,8 +919,10 @@ namespace NekoDoc
 				MessageBox.Show("ファイルを扱うソフトが変更されました。\r\n再読み込みします。", "情報", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				string filePath = old.FilePath;
 				old.Quit();
-				OpenExcel(string.Empty, handler, filePath);
-				LoadFile();
+				if (OpenExcel(string.Empty, handler, filePath) != null)
+				{
+					LoadFile();
+				}
 			}
 		}
 
@@ -949,8 +952,10 @@ namespace NekoDoc
 				{
 					setSheetSoft();
 				}
-				InitHandler(handler, config.DefaultFile);
-				LoadFile();
+				if (InitHandler(handler, config.DefaultFile))
+				{
+					LoadFile();
+				}
 			}
 		}
 

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
@@ -37,6 +38,11 @@ namespace NekoDoc
         {
             get
             {
+                // No workbook open gives null, as the desktop spreadsheet handler does.
+                if (this.book == null)
+                {
+                    return null;
+                }
                 int sCount = this.SheetCount;
                 string[] sheetNames = new string[sCount];
 
@@ -54,20 +60,29 @@ namespace NekoDoc
         /// </summary>
         public override Result Open(string filePath, bool show = false)
         {
-            FileStream file = File.OpenRead(filePath);
-
-            // Any workbook already held is closed before the new one replaces it, which also
-            // clears the selected sheet.
-            if (this.book != null)
+            // A file that cannot be read, or is not a legacy binary workbook, is reported as an
+            // error, as the desktop spreadsheet handler does.
+            try
             {
-                this.Close();
+                FileStream file = File.OpenRead(filePath);
+
+                // Any workbook already held is closed before the new one replaces it, which also
+                // clears the selected sheet.
+                if (this.book != null)
+                {
+                    this.Close();
+                }
+
+                // The path is recorded before parsing, so FilePath names the new file even if the
+                // HSSFWorkbook constructor fails.
+                this.filePath = filePath;
+
+                this.book = new HSSFWorkbook(file);
             }
-
-            // The path is recorded before parsing, so FilePath names the new file even if the
-            // HSSFWorkbook constructor throws.
-            this.filePath = filePath;
-
-            this.book = new HSSFWorkbook(file);
+            catch (Exception ex) when (ex is IOException || ex is ArgumentException)
+            {
+                return Result.GetResult(Result.RESULT.ERROR, ex.Message);
+            }
 
             return Result.GetResult(Result.RESULT.OK);
         }
@@ -113,8 +128,8 @@ namespace NekoDoc
                 }
 
                 // The width comes from the first row only, and LastCellNum is one past the last
-                // cell index.
-                return this.sheet.GetRow(0).LastCellNum;
+                // cell index; a sheet without a first row has no width.
+                return this.sheet.GetRow(0)?.LastCellNum ?? 0;
             }
         }
 
@@ -148,11 +163,12 @@ namespace NekoDoc
             {
                 IRow r = this.sheet.GetRow(row);
 
-                for (int col = 0; col < (r?.LastCellNum ?? 0); ++col)
+                for (int col = 0; col < Math.Min(r?.LastCellNum ?? 0, values.GetLength(1) - 1); ++col)
                 {
                     ICell c = r.GetCell(col);
                     // Every cell becomes its display string, whatever its type; a cell the row
-                    // does not hold, or a row the sheet does not hold, stays null.
+                    // does not hold, or a row the sheet does not hold, stays null, and a cell
+                    // right of the first row's width is left out.
                     values[row + 1, col + 1] = c?.ToString();
                 }
             }
@@ -167,8 +183,9 @@ namespace NekoDoc
                 return null;
             }
 
-            // Row and column are zero-based here, unlike the grid from GetAllValue.
-            return this.sheet.GetRow(row).GetCell(col).StringCellValue;
+            // Row and column are zero-based here, unlike the grid from GetAllValue. The cell's
+            // display string is given whatever its type; a cell the sheet does not hold gives null.
+            return this.sheet.GetRow(row)?.GetCell(col)?.ToString();
         }
 
         public override bool SetText(int row, int col, string val)

@@ -26,6 +26,27 @@ namespace NekoDoc.Tests
                 Assert.Equal(Members.Skip(1), Neko.Rows(form));
                 Assert.Equal(new[] { "氏名", "住所" }, Neko.Grid(form).Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
             }
+
+            // A blank or numeric header cell, a data cell right of the headers, and a last sheet
+            // without a first row.
+            Config.INSTANCE.DefaultFile = Neko.Book(dir, "uneven.xls",
+                ("名簿", new[] { new[] { "氏名", null, "#" }, new[] { "佐藤", "Aビル", "03", "予備" } }), ("空", new[] { null, new[] { "鈴木" } }));
+            using (MainForm form = Neko.Start())
+            {
+                Assert.Equal(new[] { "氏名", "", "1" }, Neko.Grid(form).Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+                Assert.Equal(new[] { new[] { "佐藤", "Aビル", "03" } }, Neko.Rows(form));
+                ((TabControl)Neko.Get(form, "tabControl")).SelectedIndex = 1;
+                Assert.Empty(Neko.Grid(form).Columns);
+            }
+
+            // A data file moved away since the last start is reported, and nothing is read.
+            Config.INSTANCE.DefaultFile = dir + "/moved.xls";
+            string caption = null;
+            using (MainForm form = Neko.Start(dialog => { caption = dialog.Text; dialog.Close(); }))
+            {
+                Assert.Equal("エラー", caption);
+                Assert.Empty(((TabControl)Neko.Get(form, "tabControl")).TabPages);
+            }
         }
 
         [Fact]

@@ -59,7 +59,7 @@ namespace NekoDoc.Tests
 
         /// <summary>
         /// Writes a workbook (.xls or .xlsx by the name) whose sheets hold these rows; a null
-        /// cell is left blank.
+        /// cell is left blank, and "#" is the number 1.
         /// </summary>
         public static string Book(string dir, string name, params (string Name, string[][] Rows)[] sheets)
         {
@@ -76,7 +76,11 @@ namespace NekoDoc.Tests
                     IRow row = s.CreateRow(r);
                     for (int c = 0; c < sheet.Rows[r].Length; c++)
                     {
-                        if (sheet.Rows[r][c] != null)
+                        if (sheet.Rows[r][c] == "#")
+                        {
+                            row.CreateCell(c).SetCellValue(1);
+                        }
+                        else if (sheet.Rows[r][c] != null)
                         {
                             row.CreateCell(c).SetCellValue(sheet.Rows[r][c]);
                         }
