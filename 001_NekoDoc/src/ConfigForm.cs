@@ -154,8 +154,11 @@ namespace NekoDoc
             conf.KeyClose = keyClose.Text;
 
             // The combo items were added in SheetSoftList order, so the selected index maps
-            // directly to the same entry.
-            conf.SheetSoft = SheetSoftBuilder.SheetSoftList[sheetSoft.SelectedIndex];
+            // directly to the same entry; with none selected the stored name is kept.
+            if (0 <= sheetSoft.SelectedIndex)
+            {
+                conf.SheetSoft = SheetSoftBuilder.SheetSoftList[sheetSoft.SelectedIndex];
+            }
 
             // Each Config setter above has already saved its own change; closing here writes
             // nothing more.

@@ -13,6 +13,16 @@ namespace NekoDoc.Tests
         public void UpdateSavesTheSettingsAndCancelDiscardsThem()
         {
             string dir = Neko.UseConfig();
+            // No sheet software is chosen yet, as at the first start.
+            using (ConfigForm form = new ConfigForm())
+            {
+                form.Show();
+                form.Controls["loadPath"].Text = "/data/first";
+                Neko.Click(form, "btnOK");
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            Assert.Equal("/data/first", Neko.Saved(dir, "LoadFolder"));
+
             using (ConfigForm form = new ConfigForm())
             {
                 form.Show();
