@@ -240,9 +240,9 @@ namespace NekoDoc
 					return null;
 				}
 
-				// With useThis checked, a successfully opened file is remembered as the file to
-				// load at next start.
-				if (useThis.Checked)
+				// With useThis checked, a successfully opened data file is remembered as the file
+				// to load at next start; a template is not.
+				if (useThis.Checked && h == handler)
 				{
 					Config.INSTANCE.DefaultFile = filePath;
 				}

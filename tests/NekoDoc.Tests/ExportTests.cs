@@ -25,7 +25,7 @@ namespace NekoDoc.Tests
         {
             string dir = Neko.UseConfig();
             Config.INSTANCE.SheetSoft = "使わない";
-            Config.INSTANCE.DefaultFile = Neko.Book(dir, "data.xls", ("名簿", Members));
+            string data = Config.INSTANCE.DefaultFile = Neko.Book(dir, "data.xls", ("名簿", Members));
             string template = Template(dir);
             using (MainForm form = Neko.Start())
             {
@@ -35,6 +35,10 @@ namespace NekoDoc.Tests
                 Assert.True((bool)Neko.Call(form, "InitHandler", temp, template));
                 Neko.Call(form, "Export", temp);
                 temp.Quit();
+
+                // A template chosen in the file dialog is not kept as the data file for the next start.
+                Neko.Answer(() => Neko.Click(form, "btnExport"), Neko.Choose(template));
+                Assert.Equal(data, Neko.Saved(dir, "DefaultFile"));
             }
             string saved = Path.Combine(dir, "佐藤_form.xlsx");
             Assert.Equal(new[] { new[] { "佐藤", "様" } }, Neko.Read(saved, 0));
