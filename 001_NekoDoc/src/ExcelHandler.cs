@@ -18,7 +18,10 @@ namespace NekoDoc
         /// </summary>
         private static List<Microsoft.Office.Interop.Excel.Workbook> bookList = new List<Microsoft.Office.Interop.Excel.Workbook>();
 
-        private Microsoft.Office.Interop.Excel.Application m_oXls;
+        /// <summary>
+        /// One application for every instance, quit with the last workbook in bookList.
+        /// </summary>
+        private static Microsoft.Office.Interop.Excel.Application m_oXls;
         private Microsoft.Office.Interop.Excel.Workbook    m_oWBook;
         private Microsoft.Office.Interop.Excel.Worksheet   m_oWSheet;
         private Microsoft.Office.Interop.Excel.Range       m_oRange;

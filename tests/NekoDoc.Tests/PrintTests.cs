@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Drawing.Printing;
 using Xunit;
 
@@ -19,6 +20,8 @@ namespace NekoDoc.Tests
             Config.INSTANCE.DefaultFile = Neko.Book(dir, "data.xls", ("名簿", Members));
             string template = Neko.Book(dir, "form.xls", ("表", new[] { new[] { "[[氏名]]", "様" }, new[] { "[[住所]]" } }));
             string preview, print;
+            // Earlier tests' windows were disposed without closing, so their workbooks are dropped.
+            ((IList)Neko.Get(new ExcelHandler(), "bookList")).Clear();
             using (MainForm form = Neko.Start())
             {
                 // Each click opens the template in a new handler.
@@ -32,6 +35,10 @@ namespace NekoDoc.Tests
                 Neko.Call(form, "InitHandler", temp, template);
                 print = Neko.Output(() => Neko.Call(form, "Print", temp));
                 temp.Quit();
+
+                // The data and template handlers share one application, quit with the last workbook.
+                form.Close();
+                Assert.Null(Neko.Get(temp, "m_oXls"));
             }
             Assert.Contains("PrintPreview", preview);
             Assert.Contains("山田\t様\n東京\t\n", preview.Replace("\r", ""));
