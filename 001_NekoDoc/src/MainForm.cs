@@ -25,6 +25,9 @@ namespace NekoDoc
 
 		private Thread thread;
 
+		// Set when the window closes, so the loading thread stops.
+		private volatile bool closing = false;
+
 		#endregion
 
 		#region 表示関連
@@ -279,6 +282,7 @@ namespace NekoDoc
 		/// <param name="e"></param>
 		private void btnData_Click(object sender, EventArgs e)
 		{
+			WaitLoading();
 			if (!CheckSheetSoft() || OpenExcel("データを選ぶ", handler) == null)
 			{
 				return;
@@ -341,6 +345,18 @@ namespace NekoDoc
 		}
 
 		/// <summary>
+		/// 読み込み中のスレッドが終わるまで待つ
+		/// </summary>
+		private void WaitLoading()
+		{
+			// The thread hands each row over with Invoke, so messages are handled while waiting.
+			while (thread != null && !thread.Join(10))
+			{
+				Application.DoEvents();
+			}
+		}
+
+		/// <summary>
 		/// 引数のパスのエクセルを読み込み表示する
 		/// GUI衝突防止のためにスレッドにして実行する
 		/// </summary>
@@ -391,6 +407,10 @@ namespace NekoDoc
 					// Each data row starts from a blank buffer, so a null cell stays blank.
 					for (int rowIndex = 1; rowIndex < nRow; rowIndex++)
 					{
+						if (closing)
+						{
+							return;
+						}
 						string[] row = new string[ nCol ];
 						//各行のデータを追加する
 						//ここからの変更がGUI衝突の元
@@ -431,6 +451,8 @@ namespace NekoDoc
 
 		private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			closing = true;
+			WaitLoading();
 			Cursor cursor = this.Cursor;
 			this.Cursor = Cursors.WaitCursor;
 			if (handler != null)
@@ -902,6 +924,8 @@ namespace NekoDoc
 
 		private void setSheetSoft()
 		{
+			// The loading thread reads through handler, so it ends before handler changes.
+			WaitLoading();
 			SpreadSheetBase old = handler;
 
 			if (string.Empty == Config.INSTANCE.SheetSoft)

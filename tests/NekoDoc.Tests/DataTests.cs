@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -77,6 +78,37 @@ namespace NekoDoc.Tests
             using (MainForm form = Neko.Start())
             {
                 Assert.Equal(new[] { new[] { "佐藤", "Aビル", "03" }, new string[3], new[] { "鈴木", null, "06" } }, Neko.Rows(form));
+            }
+        }
+
+        [Fact]
+        public void OpeningAnotherFileOrClosingWaitsForTheLoadUnderWay()
+        {
+            string dir = Neko.UseConfig();
+            Config.INSTANCE.SheetSoft = "使わない";
+            string[][] many = new[] { new[] { "氏名" } }.Concat(Enumerable.Range(0, 1000).Select(i => new[] { "名" + i })).ToArray();
+            Config.INSTANCE.DefaultFile = Neko.Book(dir, "many.xls", ("名簿", many), ("職員", Staff));
+            string staff = Neko.Book(dir, "staff.xls", ("職員", Staff));
+            // The window is shown, and the first file is still being read.
+            Thread loading(MainForm form)
+            {
+                form.Show();
+                Neko.Pump(() => Neko.Get(form, "thread") != null);
+                return (Thread)Neko.Get(form, "thread");
+            }
+            using (MainForm form = new MainForm())
+            {
+                Thread first = loading(form);
+                Neko.Answer(() => Neko.Click(form, "btnData"), Neko.Choose(staff));
+                Assert.False(first.IsAlive);
+                Neko.Wait(form);
+                Assert.Equal(Staff.Skip(1), Neko.Rows(form));
+            }
+            using (MainForm form = new MainForm())
+            {
+                Thread first = loading(form);
+                form.Close();
+                Assert.False(first.IsAlive);
             }
         }
 

@@ -130,7 +130,10 @@ namespace NekoDoc.Tests
             Application.DoEvents();
         }
 
-        private static void Pump(Func<bool> done)
+        /// <summary>
+        /// Handles the window's messages until done.
+        /// </summary>
+        public static void Pump(Func<bool> done)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (!done())
