@@ -217,8 +217,16 @@ namespace NekoDoc
                 return null;
             }
             // The array returned by the interop is one-based in both dimensions, unlike GetText
-            // and SetText.
-            return m_oRange.Value;
+            // and SetText. A range of one cell gives its value alone, which is put in such an
+            // array of one cell.
+            object value = m_oRange.Value;
+            if (value is object[,] values)
+            {
+                return values;
+            }
+            object[,] cell = (object[,])Array.CreateInstance(typeof(object), new int[] { 1, 1 }, new int[] { 1, 1 });
+            cell[1, 1] = value;
+            return cell;
         }
 
         /// <summary>

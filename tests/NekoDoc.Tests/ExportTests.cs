@@ -36,6 +36,13 @@ namespace NekoDoc.Tests
                 Neko.Call(form, "Export", temp);
                 temp.Quit();
 
+                // A template of one cell.
+                temp = new ExcelHandler();
+                Neko.Call(form, "InitHandler", temp, Neko.Book(dir, "card.xlsx", ("表", new[] { new[] { "[[住所]]" } })));
+                Neko.Call(form, "Export", temp);
+                temp.Quit();
+                Assert.Equal(new[] { new[] { "大阪" } }, Neko.Read(Path.Combine(dir, "佐藤_card.xlsx"), 0));
+
                 // A template chosen in the file dialog is not kept as the data file for the next start.
                 Neko.Answer(() => Neko.Click(form, "btnExport"), Neko.Choose(template));
                 Assert.Equal(data, Neko.Saved(dir, "DefaultFile"));
