@@ -495,9 +495,12 @@ namespace NekoDoc
 			else
 			{
 				TemplateInfo item = ((TemplateInfo)listBox.SelectedItems[0]);
-				// Only the first selected template is previewed, even when several are selected.
-				InitHandler(tempHandler, item.Path);
-				Preview(tempHandler);
+				// Only the first selected template is previewed, even when several are selected; one
+				// that cannot be opened is not.
+				if (InitHandler(tempHandler, item.Path))
+				{
+					Preview(tempHandler);
+				}
 			}
 
 			tempHandler.Quit();
@@ -572,11 +575,13 @@ namespace NekoDoc
 			else
 			{
 				// Each selected template is opened in turn into the one handler and exported with
-				// all selected data rows.
+				// all selected data rows; one that cannot be opened is skipped.
 				foreach(TemplateInfo item in listBox.SelectedItems)
 				{
-					InitHandler(tempHandler, item.Path);
-					Export(tempHandler);
+					if (InitHandler(tempHandler, item.Path))
+					{
+						Export(tempHandler);
+					}
 				}
 			}
 
@@ -1039,8 +1044,10 @@ namespace NekoDoc
 			{
 				foreach(TemplateInfo item in listBox.SelectedItems)
 				{
-					InitHandler(tempHandler, item.Path);
-					Print(tempHandler);
+					if (InitHandler(tempHandler, item.Path))
+					{
+						Print(tempHandler);
+					}
 				}
 			}
 

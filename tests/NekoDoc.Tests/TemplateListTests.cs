@@ -1,3 +1,4 @@
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -40,6 +41,13 @@ namespace NekoDoc.Tests
                 Neko.Click(form, "btnDelTemplate");
                 Assert.Equal(new[] { second, null }, saved());
                 Assert.Single(list.Items);
+
+                // A registered template that was moved away is reported, and nothing is written.
+                File.Delete(second);
+                list.SelectedIndex = 0;
+                Neko.Select(form, 0);
+                Assert.Equal(new[] { "エラー: " + second + "を開けません" }, Neko.Answer(() => Neko.Click(form, "btnExport")));
+                Assert.Empty(Directory.GetFiles(dir, "山田_*"));
             }
         }
     }
