@@ -60,7 +60,7 @@ namespace NekoDoc
                     return null;
                 }
                 List<string> items = new List<string>();
-                foreach (Microsoft.Office.Interop.Excel.Worksheet sheet in m_oWBook.Sheets)
+                foreach (Microsoft.Office.Interop.Excel.Worksheet sheet in m_oWBook.Worksheets)
                 {
                     items.Add(sheet.Name);
                 }
@@ -118,8 +118,8 @@ namespace NekoDoc
             {
                 return Result.GetResult(Result.RESULT.ERROR, "ワークブックが取得されていません");
             }
-            // index is zero-based, so for a workbook with 3 sheets the valid values are 0 to 2.
-            if (0 > index || (index >= m_oWBook.Sheets.Count))
+            // index is zero-based, so for a workbook with 3 worksheets the valid values are 0 to 2.
+            if (0 > index || (index >= m_oWBook.Worksheets.Count))
             {
                 return Result.GetResult(Result.RESULT.ERROR, string.Format("index={0}が不正", index));
             }
@@ -158,9 +158,9 @@ namespace NekoDoc
 
             // Only an exact, case-sensitive match on the name is accepted. When several sheets
             // share the name, the first one in sheet order is selected.
-            for (int i = 0; i < m_oWBook.Sheets.Count; i++)
+            for (int i = 0; i < m_oWBook.Worksheets.Count; i++)
             {
-                if (m_oWBook.Sheets[i + 1].Name.Equals(name))
+                if (m_oWBook.Worksheets[i + 1].Name.Equals(name))
                 {
                     // 既に選択済のシートがあればclose
                     CloseSheet();
