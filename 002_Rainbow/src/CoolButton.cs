@@ -44,6 +44,7 @@ namespace Rainbow {
             Rectangle rect = this.ClientRectangle;
             Brush bkgrBrush = new SolidBrush(BackColor);
             pe.Graphics.FillRectangle(bkgrBrush, rect);
+            bkgrBrush.Dispose();
         }
 
         /// <summary>
@@ -151,6 +152,7 @@ namespace Rainbow {
                 Brush foreBrush = new SolidBrush(this.ForeColor);
                 pevent.Graphics.DrawString(Text, Font, foreBrush, rect, format);
                 foreBrush.Dispose();
+                format.Dispose();
             }
         }
 

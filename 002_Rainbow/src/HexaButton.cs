@@ -54,10 +54,12 @@ namespace Rainbow {
                 new LinearGradientBrush(rect, this.BorderColor, c2, LinearGradientMode.ForwardDiagonal);
             pevent.Graphics.FillPath(brushB, path);
             brushB.Dispose();
+            path.Dispose();
 
             SolidBrush brush = new SolidBrush(color);
             pevent.Graphics.FillPath(brush, path2);
             brush.Dispose();
+            path2.Dispose();
 
             drawLabel(pevent);
         }

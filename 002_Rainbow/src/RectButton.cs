@@ -49,6 +49,7 @@ namespace Rainbow
                 new LinearGradientBrush(rect, this.BorderColor, c2, LinearGradientMode.ForwardDiagonal);
             pevent.Graphics.FillPath(brushB, path);
             brushB.Dispose();
+            path.Dispose();
 
             // Only this local copy shrinks, and drawLabel still uses the full client area. The
             // inner path keeps the same Round as the outer one.
@@ -70,6 +71,7 @@ namespace Rainbow
             SolidBrush brush = new SolidBrush(this.selected ? this.SelectedColor : this.PaintColor);
             pevent.Graphics.FillPath(brush, path2);
             brush.Dispose();
+            path2.Dispose();
 
             drawLabel(pevent);
         }

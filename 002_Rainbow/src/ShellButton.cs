@@ -48,6 +48,7 @@ namespace Rainbow {
 
             pevent.Graphics.FillPath(pgBrush, path);
             pgBrush.Dispose();
+            path.Dispose();
 
             drawLabel(pevent);
         }
@@ -80,6 +81,7 @@ namespace Rainbow {
                 LinearGradientBrush brush = new LinearGradientBrush(rect, Color.Black, this.BorderColor, LinearGradientMode.ForwardDiagonal);
                 pevent.Graphics.FillPath(brush, path);
                 brush.Dispose();
+                path.Dispose();
 
                 rect.X += this.Border;
                 rect.Y += this.Border;
@@ -112,6 +114,7 @@ namespace Rainbow {
 
             pevent.Graphics.FillPath(pgBrush, path2);
             pgBrush.Dispose();
+            path2.Dispose();
 
             // Draw string to screen.
             drawLabel(pevent);
