@@ -30,9 +30,10 @@ namespace NekoDoc
         {
             get
             {
+                // No workbook open gives an empty path, as the NPOI handler does.
                 if (m_oWBook == null)
                 {
-                    return null;
+                    return string.Empty;
                 }
                 return m_oWBook.FullName;
             }

@@ -77,6 +77,20 @@ namespace NekoDoc.Tests
         public void ChangingTheSheetSoftwareReloadsTheOpenFile()
         {
             string dir = Neko.UseConfig();
+            // With no file open, keeping it for the next start keeps none, and a change reloads nothing.
+            Config.INSTANCE.SheetSoft = "Microsoft Excel";
+            using (MainForm form = Neko.Start())
+            {
+                Neko.Answer(() => Neko.Click(form, "btnConfig"), settings => Neko.Click(settings, "btnOK"));
+                ((CheckBox)form.Controls["useThis"]).CheckState = CheckState.Checked;
+                Assert.Equal("", Neko.Saved(dir, "DefaultFile"));
+                Assert.Equal(new[] { "設定" }, Neko.Answer(() => Neko.Click(form, "btnConfig"), settings =>
+                {
+                    ((ComboBox)settings.Controls["sheetSoft"]).SelectedIndex = 0;
+                    Neko.Click(settings, "btnOK");
+                }));
+            }
+
             string[][] members = { new[] { "氏名", "住所" }, new[] { "山田", "東京" } };
             Config.INSTANCE.SheetSoft = "使わない";
             Config.INSTANCE.DefaultFile = Neko.Book(dir, "data.xls", ("名簿", members));
