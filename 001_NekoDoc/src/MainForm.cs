@@ -166,9 +166,9 @@ namespace NekoDoc
 		/// <returns></returns>
 		private bool checkData()
 		{
-			// SheetCount below zero is taken as no data loaded; zero passes here and is checked in
-			// LoadFile.
-			if (handler == null || handler.SheetCount < 0)
+			// SheetCount below zero is taken as no data loaded, as is a file with no sheet read into
+			// a tab; zero passes here and is checked in LoadFile.
+			if (handler == null || handler.SheetCount < 0 || tabControl.SelectedTab == null)
 			{
 				MessageBox.Show(this, "データファイルが読み込まれていません", "お知らせ", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				return false;

@@ -138,6 +138,7 @@ namespace NekoDoc.Tests
             {
                 Assert.Null(Neko.Get(form, "thread"));
                 Assert.Empty(((TabControl)Neko.Get(form, "tabControl")).TabPages);
+                Assert.Equal(new[] { "お知らせ: データファイルが読み込まれていません" }, Neko.Answer(() => Neko.Click(form, "btnExport")));
             }
         }
     }
