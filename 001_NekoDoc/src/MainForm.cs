@@ -383,16 +383,16 @@ namespace NekoDoc
 					DataGridView dgv = (DataGridView)control;
 
                int nRow = handler.RowCount;
+					int nCol = handler.ColumnCount;
 					// A sheet with no rows, or without a first row of cells to name the columns,
 					// ends the whole load, so tabs after it stay empty and the elapsed-time log
 					// is not written.
-					if (nRow == 0 || handler.ColumnCount <= 0)
+					if (nRow == 0 || nCol <= 0)
 					{
                    //なんか読めなかったのでこの辺で止める
 						return;
 					}
 
-					int nCol = handler.ColumnCount;
 					for (int colIndex = 0; colIndex < nCol; colIndex++)
 					{
 						string colName = handler.GetText(0, colIndex);
