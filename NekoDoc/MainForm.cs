@@ -141,10 +141,8 @@ namespace NekoDoc
 				affiliatePanel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 				affiliatePanel.Url = new Uri("http://ads.example/home/affiliate/site2/contents1.php");
 
-				Point location = listBox.Location;
-				affiliatePanel.Location = new Point(location.X, location.Y);
-				Size size = listBox.Size;
-				affiliatePanel.Size = new Size(size.Width, size.Height);
+				affiliatePanel.Location = listBox.Location;
+				affiliatePanel.Size = listBox.Size;
 				this.Controls.Remove(listBox);
 				this.Controls.Add(affiliatePanel);
 			}
@@ -423,7 +421,7 @@ namespace NekoDoc
 
 							if (value != null)
 							{
-								row[colIndex] = allValue[rowIndex + 1, colIndex + 1].ToString();
+								row[colIndex] = value.ToString();
 							}
 						}
 						// Each row is handed to the UI thread with Invoke, which blocks until the
