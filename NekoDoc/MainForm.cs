@@ -614,14 +614,10 @@ namespace NekoDoc
 				matchings[sheetIndex] = columnMatch;
 			}
 
-			PrinterSettings ps =  printDlg.PrinterSettings;
-
-
 			//選択された行ごとに変換用の表から置換文字列を検索する
 			for (int selectedRowIndex = 0; selectedRowIndex < dataView.SelectedRows.Count; selectedRowIndex++)
 			{
 				DataGridViewRow row = dataView.SelectedRows[selectedRowIndex];
-				string outFileName = string.Empty;
 
 				//行の文字列をセルの置換用文字列で置き換える
 				for (int colIndex = 0; colIndex < row.Cells.Count; colIndex++)
@@ -636,13 +632,6 @@ namespace NekoDoc
 						return;
 					}
 					string str = obj.ToString();
-
-					// The first non-empty cell of the row becomes outFileName; an empty cell
-					// leaves it to the next column.
-					if (string.Empty == outFileName)
-					{
-						outFileName = str;
-					}
 
 					for (int sheetIndex = 0; sheetIndex < numSheet; sheetIndex++)
 					{
@@ -664,13 +653,6 @@ namespace NekoDoc
 							}
 						}
 					}
-				}
-
-				string[] fileNameTokens = tempHandler.FilePath.Split('\\');
-				string outFolder = string.Empty;
-				for (int i = 0; i < fileNameTokens.Length - 1; i++)
-				{
-					outFolder += fileNameTokens[i] + "\\";
 				}
 
 				tempHandler.Preview();
@@ -700,9 +682,6 @@ namespace NekoDoc
 				}
 				matchings[sheetIndex] = columnMatch;
 			}
-
-			PrinterSettings ps =  printDlg.PrinterSettings;
-
 
 			//選択された行ごとに変換用の表から置換文字列を検索する
 			for (int selectedRowIndex = 0; selectedRowIndex < dataView.SelectedRows.Count; selectedRowIndex++)
@@ -1083,7 +1062,6 @@ namespace NekoDoc
 			for (int selectedRowIndex = 0; selectedRowIndex < dataView.SelectedRows.Count; selectedRowIndex++)
 			{
 				DataGridViewRow row = dataView.SelectedRows[selectedRowIndex];
-				string outFileName = string.Empty;
 
 				//行の文字列をセルの置換用文字列で置き換える
 				for (int colIndex = 0; colIndex < row.Cells.Count; colIndex++)
@@ -1096,11 +1074,6 @@ namespace NekoDoc
 						return;
 					}
 					string str = obj.ToString();
-
-					if (string.Empty == outFileName)
-					{
-						outFileName = str;
-					}
 
 					for (int sheetIndex = 0; sheetIndex < numSheet; sheetIndex++)
 					{
