@@ -3,6 +3,7 @@ using System.Linq;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using System.IO;
+using System.Drawing.Printing;
 
 namespace NekoDoc
 {
@@ -258,7 +259,7 @@ namespace NekoDoc
             return;
         }
 
-        public override void Print(int from, int to, int copies, string activePrinter, bool collate, int paperSize = 9, bool landscape = false)
+        public override void Print(int from, int to, int copies, string activePrinter, bool collate, int paperSize = (int)PaperKind.A4, bool landscape = false)
         {
             return;
         }

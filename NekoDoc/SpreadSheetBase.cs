@@ -1,3 +1,4 @@
+using System.Drawing.Printing;
 using System.Linq;
 
 namespace NekoDoc
@@ -25,9 +26,9 @@ namespace NekoDoc
         public abstract void Quit();
         public abstract void Preview();
         /// <summary>
-        /// from and to give the print range. The paper size defaults to 9 and the orientation to
+        /// from and to give the print range. The paper size defaults to A4 and the orientation to
         /// portrait.
         /// </summary>
-        public abstract void Print(int from, int to, int copies, string activePrinter, bool collate, int paperSize = 9, bool landscape = false);
+        public abstract void Print(int from, int to, int copies, string activePrinter, bool collate, int paperSize = (int)PaperKind.A4, bool landscape = false);
     }
 }
