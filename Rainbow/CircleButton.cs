@@ -17,9 +17,9 @@ namespace Rainbow {
             // c2 strips the gray part of the color by subtracting its smallest channel, so (200,
             // 150, 100) gives (100, 50, 0), fully opaque. It is the dark end of the border
             // gradient.
-            int r = color.R < color.G ? color.R : color.G;
-            r = color.B < r ? color.B : r;
-            var c2 = Color.FromArgb(color.R - r, color.G - r, color.B - r);
+            int gray = color.R < color.G ? color.R : color.G;
+            gray = color.B < gray ? color.B : gray;
+            var c2 = Color.FromArgb(color.R - gray, color.G - gray, color.B - gray);
 
             Brush brushB = this.selected ?
                 new SolidBrush(Color.Black) :

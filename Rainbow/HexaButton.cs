@@ -44,9 +44,9 @@ namespace Rainbow {
             path2.AddPolygon(points2);
 
             var color = this.selected ? this.SelectedColor : this.PaintColor;
-            int R = color.R < color.G ? color.R : color.G;
-            R = color.B < R ? color.B : R;
-            var c2 = Color.FromArgb(color.R - R, color.G - R, color.B - R);
+            int gray = color.R < color.G ? color.R : color.G;
+            gray = color.B < gray ? color.B : gray;
+            var c2 = Color.FromArgb(color.R - gray, color.G - gray, color.B - gray);
             // When pressed the ring is plain black. Otherwise BorderColor fades to c2 from
             // top-left to bottom-right.
             Brush brushB = this.selected ?

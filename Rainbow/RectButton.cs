@@ -41,9 +41,9 @@ namespace Rainbow
             path.AddLine(rect.Right - Round, rect.Top, rect.Left + Round, rect.Top);
 
             var color = this.selected ? this.SelectedColor : this.PaintColor;
-            int r = color.R < color.G ? color.R : color.G;
-            r = color.B < r ? color.B : r;
-            var c2 = Color.FromArgb(color.R-r, color.G-r, color.B-r);
+            int gray = color.R < color.G ? color.R : color.G;
+            gray = color.B < gray ? color.B : gray;
+            var c2 = Color.FromArgb(color.R-gray, color.G-gray, color.B-gray);
             Brush brushB = this.selected? 
                 new SolidBrush(Color.Black) :
                 new LinearGradientBrush(rect, this.BorderColor, c2, LinearGradientMode.ForwardDiagonal);
