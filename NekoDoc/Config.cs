@@ -229,9 +229,7 @@ namespace NekoDoc
                 }
                 for (int i = 0; i < value.Count; i++ )
                 {
-                    string a = templateFiles[i];
-                    string b = value[i];
-                    if (false == a.Equals(b))
+                    if (false == templateFiles[i].Equals(value[i]))
                     {
                         templateFiles = value;
                         Save();
